@@ -46,7 +46,7 @@ public class gamecntroler : MonoBehaviour {
 	private bool scalone = true;
 
 	public Text TotalCars;
-	private int valueis;
+	private int currentlevel;
 	private int total_bullets;
 	private int zombie;
 	// Use this for initialization
@@ -55,9 +55,9 @@ public class gamecntroler : MonoBehaviour {
 		coin = PlayerPrefs.GetInt ("coin");
 		campostion = true;
 		levelscompletlist = false;
-		// valueis must be at least 1, and levelsdata must hold at least valueis entries, because
-		// several methods index levelsdata[valueis-1].
-		valueis = PlayerPrefs.GetInt ("levelConditions");
+		// currentlevel must be at least 1, and levelsdata must hold at least currentlevel entries, because
+		// several methods index levelsdata[currentlevel-1].
+		currentlevel = PlayerPrefs.GetInt ("levelConditions");
 		
 		Main_player.SetActive (true);
 		 timeoverchk = true ;
@@ -65,7 +65,7 @@ public class gamecntroler : MonoBehaviour {
 		 gameoverchk  = true ;
 		 pausechk = true;
 		
-		// This has to follow the read of valueis, since ScaleChangetoZero indexes levelsdata with
+		// This has to follow the read of currentlevel, since ScaleChangetoZero indexes levelsdata with
 		// it.
 		ScaleChangetoZero ();
 		if(heliobjchk)
@@ -79,100 +79,100 @@ public class gamecntroler : MonoBehaviour {
 			StartCoroutine("waitforthreescnd",0.0f);
 		}
 		
-		if(valueis == 1)
+		if(currentlevel == 1)
 		{
 			Main_player.transform.position = new Vector3(-62.84f,32.2326f,-80.98f);
 			// limit is the car quota that Update shows in TotalCars every frame.
 			GameManager.instance.limit = 3;
-			leveltext.text = ""+valueis;
+			leveltext.text = ""+currentlevel;
 			// Every level uses the same star times: 60, 70 and 90.
 			timemangerobj.GetComponent<timeManager>().firstStarTime = 60;
 			timemangerobj.GetComponent<timeManager>().SecondStarTime = 70;
 			timemangerobj.GetComponent<timeManager>().ThirdStarTime = 90;
 		}
-		else if(valueis  == 2)
+		else if(currentlevel  == 2)
 		{
 			Main_player.transform.position = new Vector3(-62.84f,32.2326f,-80.98f);
 			GameManager.instance.limit = 5;
-			leveltext.text = ""+valueis;
+			leveltext.text = ""+currentlevel;
 			timemangerobj.GetComponent<timeManager>().firstStarTime = 60;
 			timemangerobj.GetComponent<timeManager>().SecondStarTime = 70;
 			timemangerobj.GetComponent<timeManager>().ThirdStarTime = 90;
 		}
-		else if(valueis == 3)
+		else if(currentlevel == 3)
 		{
 			Main_player.transform.position = new Vector3(-62.84f,32.2326f,-80.98f);
 			GameManager.instance.limit = 7;
-			leveltext.text = ""+valueis;
+			leveltext.text = ""+currentlevel;
 			timemangerobj.GetComponent<timeManager>().firstStarTime = 60;
 			timemangerobj.GetComponent<timeManager>().SecondStarTime = 70;
 			timemangerobj.GetComponent<timeManager>().ThirdStarTime = 90;
 		}
-		else if(valueis == 4)
+		else if(currentlevel == 4)
 		{
 			Main_player.transform.position = new Vector3(-108.51f,44.12f,-264.29f);
 			// Euler angles wrap at 360, so a y of 377.6358 faces the same way as 17.6358.
 			Main_player.transform.rotation = Quaternion.Euler(26.5062f,377.6358f,0);
 			GameManager.instance.limit = 9;
-			leveltext.text = ""+valueis;
+			leveltext.text = ""+currentlevel;
 			timemangerobj.GetComponent<timeManager>().firstStarTime = 60;
 			timemangerobj.GetComponent<timeManager>().SecondStarTime = 70;
 			timemangerobj.GetComponent<timeManager>().ThirdStarTime = 90;
 		}
-		else if(valueis == 5)
+		else if(currentlevel == 5)
 		{
 			Main_player.transform.position = new Vector3(244.32f,103f,102.29f);
 			Main_player.transform.rotation = Quaternion.Euler(30.2878f,381.5213f,0);
 			GameManager.instance.limit = 10;
-			leveltext.text = ""+valueis;
+			leveltext.text = ""+currentlevel;
 			timemangerobj.GetComponent<timeManager>().firstStarTime = 60;
 			timemangerobj.GetComponent<timeManager>().SecondStarTime = 70;
 			timemangerobj.GetComponent<timeManager>().ThirdStarTime = 90;
 		}
-		else if(valueis == 6)
+		else if(currentlevel == 6)
 		{
 			Main_player.transform.position = new Vector3(340.83f,42f,295.68f);
 			Main_player.transform.rotation = Quaternion.Euler(25.1312f,538.6263f,0);
 			GameManager.instance.limit = 12;
-			leveltext.text = ""+valueis;
+			leveltext.text = ""+currentlevel;
 			timemangerobj.GetComponent<timeManager>().firstStarTime = 60;
 			timemangerobj.GetComponent<timeManager>().SecondStarTime = 70;
 			timemangerobj.GetComponent<timeManager>().ThirdStarTime = 90;
 		}
-		else if(valueis == 7)
+		else if(currentlevel == 7)
 		{
 			Main_player.transform.position = new Vector3(24.3f,45f,-224f);
 			GameManager.instance.limit = 13;
-			leveltext.text = ""+valueis;
+			leveltext.text = ""+currentlevel;
 			timemangerobj.GetComponent<timeManager>().firstStarTime = 60;
 			timemangerobj.GetComponent<timeManager>().SecondStarTime = 70;
 			timemangerobj.GetComponent<timeManager>().ThirdStarTime = 90;
 		}
-		else if(valueis == 8)
+		else if(currentlevel == 8)
 		{
 			Main_player.transform.position = new Vector3(-341.69f,60.18f,-240.41f);
 			GameManager.instance.limit = 15;
-			leveltext.text = ""+valueis;
+			leveltext.text = ""+currentlevel;
 			timemangerobj.GetComponent<timeManager>().firstStarTime = 60;
 			timemangerobj.GetComponent<timeManager>().SecondStarTime = 70;
 			timemangerobj.GetComponent<timeManager>().ThirdStarTime = 90;
 		}
-		else if(valueis == 9)
+		else if(currentlevel == 9)
 		{
 			Main_player.transform.position = new Vector3(-211.6f,103.16f,-50.05f);
 			Main_player.transform.rotation = Quaternion.Euler(31.3193f,836.1633f,0);
 			GameManager.instance.limit = 16;
-			leveltext.text = ""+valueis;
+			leveltext.text = ""+currentlevel;
 			timemangerobj.GetComponent<timeManager>().firstStarTime = 60;
 			timemangerobj.GetComponent<timeManager>().SecondStarTime = 70;
 			timemangerobj.GetComponent<timeManager>().ThirdStarTime = 90;
 		}
 
-		else if(valueis == 10)
+		else if(currentlevel == 10)
 		{
 			Main_player.transform.position = new Vector3(-62.84f,32.2326f,-80.98f);
 			GameManager.instance.limit = 17;
-			leveltext.text = ""+valueis;
+			leveltext.text = ""+currentlevel;
 			timemangerobj.GetComponent<timeManager>().firstStarTime = 60;
 			timemangerobj.GetComponent<timeManager>().SecondStarTime = 70;
 			timemangerobj.GetComponent<timeManager>().ThirdStarTime = 90;
@@ -183,21 +183,21 @@ public class gamecntroler : MonoBehaviour {
 		yield return new WaitForSeconds(waitTime);
 		heliobjchk = false;
 		// levelstartchk is set just above the checks below, so each level check depends only on
-		// valueis.
+		// currentlevel.
 		levelstartchk = true;
-		if(valueis ==1)
+		if(currentlevel ==1)
 		{
 			// Level 1 does not reactivate Main_player here, because Start already activated it.
 			AudioListener.pause = false;
 			trigringobj.transform.position = new Vector3(-117.23f,0.75f,-74.95f);
 		}
-		 if(valueis  == 2&&  levelstartchk)
+		 if(currentlevel  == 2&&  levelstartchk)
 		{
 			AudioListener.pause = false;
 			Main_player.SetActive(true);
 			trigringobj.transform.position = new Vector3(-78.64f,0.75f,17.41f);
 		}
-		if(valueis == 3 && levelstartchk)
+		if(currentlevel == 3 && levelstartchk)
 		{
 			Main_player.SetActive(true);
 			AudioListener.pause = false;
@@ -205,37 +205,37 @@ public class gamecntroler : MonoBehaviour {
 			
 			
 						}
-		if(valueis == 4 && levelstartchk)
+		if(currentlevel == 4 && levelstartchk)
 		{
 			Main_player.SetActive(true);
 			AudioListener.pause = false;
 			trigringobj.transform.position =  new Vector3(-104.8f,0.75f,-42.93f);
 		}
-		if(valueis == 5 && levelstartchk)
+		if(currentlevel == 5 && levelstartchk)
 		{	
 			Main_player.SetActive(true);
 			AudioListener.pause = false;
 			trigringobj.transform.position =  new Vector3(-87.07f,0.75f,-48.79f);
 		}
-		if(valueis == 6 && levelstartchk)
+		if(currentlevel == 6 && levelstartchk)
 		{	
 			Main_player.SetActive(true);
 			AudioListener.pause = false;
 			trigringobj.transform.position =  new Vector3(-78.64f,0.75f,-111.3f);
 		}
-		if(valueis == 7 && levelstartchk)
+		if(currentlevel == 7 && levelstartchk)
 		{	
 			Main_player.SetActive(true);
 			AudioListener.pause = false;
 			trigringobj.transform.position =  new Vector3(-62.66f,0.75f,-89.21f);
 		}
-		if(valueis == 8 && levelstartchk)
+		if(currentlevel == 8 && levelstartchk)
 		{
 			Main_player.SetActive(true);
 			AudioListener.pause = false;
 			trigringobj.transform.position =  new Vector3(-85.46f,0.75f,-80.83f);
 		}
-		if(valueis == 9)
+		if(currentlevel == 9)
 		{
 			if(levelstartchk)
 			{	
@@ -245,7 +245,7 @@ public class gamecntroler : MonoBehaviour {
 
 			}
 		}
-		if(valueis == 10 && levelstartchk)
+		if(currentlevel == 10 && levelstartchk)
 		{       
 			Main_player.SetActive(true);
 			AudioListener.pause = false;
@@ -275,7 +275,7 @@ public class gamecntroler : MonoBehaviour {
 	
 	void FixedUpdate ()
 	{
-		childcount = levelsdata[valueis-1].transform.childCount;
+		childcount = levelsdata[currentlevel-1].transform.childCount;
 		// The displayed total is AmmoPack + Clip. For example, 60 + 30 shows "Bullets : <AmmoIn> /
 		// 90".
 		total_bullets = gun.GetComponent<Gun>().AmmoPack + gun.GetComponent<Gun>().Clip;
@@ -285,7 +285,7 @@ public class gamecntroler : MonoBehaviour {
 	
 	public  void ScaleChangetoOne()
 	{
-		levelsdata[valueis-1].SetActive(true);
+		levelsdata[currentlevel-1].SetActive(true);
 		Main_player.GetComponent<FPSInputControllerMobile>().enabled = true;
 		scalone = true;
 		timerdialog.SetActive(true);
@@ -300,7 +300,7 @@ public class gamecntroler : MonoBehaviour {
 	{
 		Main_player.GetComponent<FPSInputControllerMobile>().enabled = false;
 		scalone = false;
-		levelsdata[valueis-1].SetActive(false);
+		levelsdata[currentlevel-1].SetActive(false);
 		timerdialog.SetActive(false);
 		pausebtn.SetActive(false);
 		pausebtn.transform.localScale = new Vector3(0,0,0);

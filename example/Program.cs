@@ -116,7 +116,7 @@ public class levelscene {
 		s.enemy = enemy.AddComponent<followEnemy>();
 		s.enemy.target = player.transform;
 		s.enemy.rotateSpeed = 5;
-		// Start, and waitforthreescnd after its zero wait, both run in the first frame.
+		// Start, and waitforlevelstart after its zero wait, both run in the first frame.
 		Engine.Frame();
 		return s;
 	}

@@ -76,7 +76,7 @@ public class gamecntroler : MonoBehaviour {
 			Main_player.transform.position = new Vector3(Main_player.transform.position.x-4,Main_player.transform.position.y,Main_player.transform.position.z);
 			// The coroutine runs to its first yield now, and WaitForSeconds resumes it no earlier
 			// than a later frame. Its body therefore runs after the level branch below.
-			StartCoroutine("waitforthreescnd",0.0f);
+			StartCoroutine("waitforlevelstart",0.0f);
 		}
 		
 		if(currentlevel == 1)
@@ -178,7 +178,7 @@ public class gamecntroler : MonoBehaviour {
 			timemangerobj.GetComponent<timeManager>().ThirdStarTime = 90;
 		}
 	}
-	IEnumerator waitforthreescnd(float waitTime)
+	IEnumerator waitforlevelstart(float waitTime)
 	{
 		yield return new WaitForSeconds(waitTime);
 		heliobjchk = false;

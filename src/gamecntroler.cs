@@ -41,7 +41,7 @@ public class gamecntroler : MonoBehaviour {
 	private int playerindex;
 	public GameObject pausebtn;
 	private bool lavalreplycompltchk = true;
-	private bool heliobjchk = true;
+	private bool levelstartpending = true;
 
 	private bool scalone = true;
 
@@ -68,7 +68,7 @@ public class gamecntroler : MonoBehaviour {
 		// This has to follow the read of currentlevel, since ScaleChangetoZero indexes levelsdata with
 		// it.
 		ScaleChangetoZero ();
-		if(heliobjchk)
+		if(levelstartpending)
 		{
 			ScaleChangetoZero ();
 			// Each branch for levels 1 to 10 overwrites this position, so the 4-unit x shift lasts
@@ -181,7 +181,7 @@ public class gamecntroler : MonoBehaviour {
 	IEnumerator waitforlevelstart(float waitTime)
 	{
 		yield return new WaitForSeconds(waitTime);
-		heliobjchk = false;
+		levelstartpending = false;
 		// levelstartchk is set just above the checks below, so each level check depends only on
 		// currentlevel.
 		levelstartchk = true;

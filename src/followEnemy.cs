@@ -13,7 +13,7 @@ public class followEnemy : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // The destination is set every frame so the agent keeps tracking a moving target.
-        theAgent.destination = target.transform.position;
+        theAgent.destination = target.position;
 
         // The slerp fraction is rotateSpeed * deltaTime. For example, 5 * 0.02 = 0.1 turns a tenth
         // of the remaining angle per frame.

@@ -374,8 +374,8 @@ public class gamecntroler : MonoBehaviour {
 	IEnumerator mainmenuadd(float waitTime)
 	{
 		yield return new WaitForSeconds(waitTime);
-		int current_level1 = PlayerPrefs.GetInt("levelConditions");
-		PlayerPrefs.SetInt("levelConditions", current_level1);
+		int current_level = PlayerPrefs.GetInt("levelConditions");
+		PlayerPrefs.SetInt("levelConditions", current_level);
 		Application.LoadLevel("Main_Menu");
 		
 	}
@@ -421,9 +421,8 @@ public class gamecntroler : MonoBehaviour {
 		// played equals the highest unlocked one. For example, Level 4 while playing 4 becomes 5,
 		// but replaying 2 changes nothing.
 		if (PlayerPrefs.GetInt ("Level") >= 1 && 31 >= PlayerPrefs.GetInt ("Level") && levelscompletlist) {
-			var levelis = PlayerPrefs.GetInt ("Level");
 			if (PlayerPrefs.GetInt ("levelConditions") == PlayerPrefs.GetInt ("Level")) {
-				PlayerPrefs.SetInt ("Level", levelis + 1);
+				PlayerPrefs.SetInt ("Level", PlayerPrefs.GetInt ("Level") + 1);
 			}
 			// Clearing the flag makes any repeat call a no-op until the flag is set again.
 			levelscompletlist = false;
